@@ -1,0 +1,16 @@
+// Starts the game: prints the screen after one second, then takes one typed line at a time until
+// the input ends or the game quits.
+using System;
+using UnityEngine;
+
+var game = new Game();
+game.Play(1);
+Console.Write("--- screen ---\n" + game.Display());
+string line;
+while ((line = Console.ReadLine()) != null)
+{
+    game.Enter(line);
+    if (Host.quit) break;
+    Console.Write("--- screen ---\n" + game.Display());
+}
+if (Host.quit) Console.WriteLine("The game quit.");
