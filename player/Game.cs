@@ -11,13 +11,12 @@ using UnityEngine.UI;
 public class Game
 {
     static readonly string[] Tools = { "tshirt", "shoes", "pants", "face", "gloves", "helmet", "pad", "background" };
-    readonly GameObject scene;
 
     // Builds the scene with every object in place and wired, then loads it.
     public Game()
     {
         Host.Reset();
-        scene = new GameObject("Scene");
+        var scene = new GameObject("Scene");
         scene.SetActive(false);
         var root = scene.transform;
         var canvas = Make("Canvas", root);
@@ -29,33 +28,27 @@ public class Game
         var data = Make("GameDataManager", root).AddComponent<GameDataManager>();
         foreach (var field in typeof(GameDataManager).GetFields().Where(f => f.FieldType == typeof(Sprite[])))
         {
-            field.SetValue(data, Sprites(field.Name, 3));
+            field.SetValue(data, Named<Sprite>(field.Name, 3));
         }
         data.BackgroundSound = new AudioClip { name = "BackgroundSound" };
         data.MainCamera = camera;
 
         var audio = Make("AudioManager", root);
         audio.AddComponent<AudioSource>();
-        audio.AddComponent<AudioManager>().HappyFeel2 = Enumerable.Range(0, 3).Select(i => new AudioClip { name = "HappyFeel2_" + i }).ToArray();
+        audio.AddComponent<AudioManager>().HappyFeel2 = Named<AudioClip>("HappyFeel2_", 3);
         Make("SmartAudioManager", root).AddComponent<AudioSource>().gameObject.AddComponent<SmartAudioManager>();
         Make("BackgroundMusicPLayer", root).AddComponent<AudioSource>().gameObject.AddComponent<BackgroundMusicPLayer>();
 
         AddScreen<LoginScreen>(ScreenType.Login, canvas);
         var level = AddScreen<levelScreen>(ScreenType.LevelScreen, canvas);
-        for (int id = 1; id <= 3; id++)
-        {
-            int levelId = id;
-            AddButton("Level" + id, level.transform, () => level.levelBtnClick(levelId));
-        }
+        foreach (var id in Enumerable.Range(1, 3)) AddButton("Level" + id, level.transform, () => level.levelBtnClick(id));
         var music = AddButton("Music", level.transform, null);
         var sound = music.gameObject.AddComponent<SoundScript>();
-        sound.MusicImage = Sprites("MusicImage", 2);
+        sound.MusicImage = Named<Sprite>("MusicImage", 2);
         sound.Music = music;
         music.onClick.AddListener(sound.SoundOnOff);
 
-        var thumbnail = Make("MainObjPanel1", root);
-        thumbnail.AddComponent<Image>();
-        thumbnail.AddComponent<Button>();
+        var thumbnail = AddButton("MainObjPanel1", root, null).gameObject;
         PlayScreen(ScreenType.playScreen1, canvas, thumbnail);
         PlayScreen(ScreenType.playScreen2, canvas, thumbnail);
         PlayScreen(ScreenType.playScreen3, canvas, thumbnail);
@@ -70,7 +63,7 @@ public class Game
         scene.SetActive(true);
     }
 
-    void PlayScreen(ScreenType type, GameObject canvas, GameObject thumbnail)
+    static void PlayScreen(ScreenType type, GameObject canvas, GameObject thumbnail)
     {
         var screen = AddScreen<GamePlayScreen>(type, canvas);
         screen.gameObject.AddComponent<Image>();
@@ -137,11 +130,17 @@ public class Game
         return button;
     }
 
-    static Sprite[] Sprites(string name, int count) => Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
+    static T[] Named<T>(string name, int count) where T : UnityEngine.Object, new()
+    {
+        return Enumerable.Range(0, count).Select(i => new T { name = name + i }).ToArray();
+    }
 
+    // Plays frames until game time has moved on by the given seconds, the frame at that time included.
     public void Play(float seconds)
     {
-        for (int frame = 0; frame < seconds * Host.FramesPerSecond && !Host.quit; frame++) Host.Frame();
+        var end = Time.time + seconds - 0.5f / Host.FramesPerSecond;
+        do Host.Frame();
+        while (Time.time < end && !Host.quit);
     }
 
     // One typed line: a visible button or toggle to click, Escape for the back key, or empty to

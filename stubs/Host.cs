@@ -40,9 +40,9 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            frames++;
+            // Time is the time at the frame's start: 0 for the first frame.
             Time.deltaTime = 1f / FramesPerSecond;
-            Time.time = (float)frames / FramesPerSecond;
+            Time.time = (float)frames++ / FramesPerSecond;
             Input.down = pressed;
             pressed = KeyCode.None;
             // In the order they were enabled; one enabled during this frame first updates in the next.
@@ -134,8 +134,14 @@ namespace UnityEngine
     {
         // A device build, not the editor.
         public static bool isEditor => false;
-        public static string persistentDataPath { get; set; } =
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DressUp");
+        static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DressUp");
+
+        // The folder is there whenever it is asked for, as on a device.
+        public static string persistentDataPath
+        {
+            get => Directory.CreateDirectory(dataPath).FullName;
+            set => dataPath = value;
+        }
 
         public static void Quit() => Host.quit = true;
     }
@@ -155,7 +161,6 @@ namespace UnityEngine
         {
             var all = Load();
             all[key] = value;
-            Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllLines(FilePath, all.Select(pair => pair.Key + "=" + pair.Value));
         }
     }
