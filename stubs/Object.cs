@@ -121,7 +121,9 @@ namespace UnityEngine
         // Calls the method on every component that has it; with none the engine logs an error.
         public void SendMessage(string methodName)
         {
-            if (components.Count(c => Host.Call(c, methodName)) == 0)
+            bool received = false;
+            foreach (var component in components.ToList()) received |= Host.Call(component, methodName);
+            if (!received)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
