@@ -164,7 +164,7 @@ public class Game
 
     public string Display()
     {
-        var text = new StringBuilder();
+        var text = new StringBuilder("--- screen ---\n");
         Print(text, ScreenManager.Instance.CurrentScreen.transform, 0);
         if (ScreenManager.Instance.ExitScreen.activeSelf) Print(text, ScreenManager.Instance.ExitScreen.transform, 0);
         return text.ToString();

@@ -5,12 +5,12 @@ using UnityEngine;
 
 var game = new Game();
 game.Play(1);
-Console.Write("--- screen ---\n" + game.Display());
+Console.Write(game.Display());
 string line;
 while ((line = Console.ReadLine()) != null)
 {
     game.Enter(line);
     if (Host.quit) break;
-    Console.Write("--- screen ---\n" + game.Display());
+    Console.Write(game.Display());
 }
 if (Host.quit) Console.WriteLine("The game quit.");

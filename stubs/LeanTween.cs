@@ -84,6 +84,9 @@ public static class LeanTween
 
     internal static void Update(float deltaTime)
     {
-        foreach (var tween in tweens.ToList().Where(tween => tween.Step(deltaTime))) tweens.Remove(tween);
+        foreach (var tween in tweens.ToList())
+        {
+            if (tween.Step(deltaTime)) tweens.Remove(tween);
+        }
     }
 }
