@@ -33,6 +33,8 @@ public class BaseScreen : MonoBehaviour
     //General Screen Transitions
     public void Appear()
     {
+        // A screen brought back while still sliding out drops that exit, which would hide it.
+        LeanTween.cancel(this.gameObject);
         this.gameObject.SetActive(true);
         if (transitionAxis == TransitionAxis.Horizontal)
         {
@@ -76,7 +78,8 @@ public class BaseScreen : MonoBehaviour
     public void Disappear()
     {
         // Snaps to the centre first, so the exit tween always starts from the same spot even if an
-        // earlier tween was interrupted.
+        // earlier tween was interrupted; that tween is cancelled.
+        LeanTween.cancel(this.gameObject);
         if (transitionAxis == TransitionAxis.Horizontal)
         {
             transform.position = new Vector3(Screen.width * 0.5f, transform.position.y, transform.position.z);

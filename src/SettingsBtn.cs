@@ -19,8 +19,8 @@ public class SettingsBtn : MonoBehaviour
     {
 
         int audioLevelNum = getPlayerPrefs("audioNumber");
-        // Stored 0 means sound on. With no key saved the default is 1, so the toggle starts off.
-        SoundBtn.isOn = audioLevelNum == 0;
+        // Stored 1 means sound on. With no key saved the default is 1, so the toggle starts on.
+        SoundBtn.isOn = audioLevelNum == 1;
         setValue(audioLevelNum);
     }
 
@@ -106,13 +106,13 @@ public class SettingsBtn : MonoBehaviour
         // Reads the toggle's own state rather than the passed argument.
         if (SoundBtn.isOn)
         {
-            setPlayerPrefs("audioNumber", 0);
-            setValue(0);
+            setPlayerPrefs("audioNumber", 1);
+            setValue(1);
         }
         else
         {
-            setPlayerPrefs("audioNumber", 1);
-            setValue(1);
+            setPlayerPrefs("audioNumber", 0);
+            setValue(0);
         }
     }
 

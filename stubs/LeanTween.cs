@@ -9,14 +9,16 @@ public enum LeanTweenType { linear, easeOutQuad }
 
 public class LTDescr
 {
+    internal readonly GameObject target;
     readonly Action<float> apply;
     readonly float from, to, time;
     float elapsed;
     LeanTweenType ease;
     Action onComplete;
 
-    internal LTDescr(float from, float to, float time, Action<float> apply)
+    internal LTDescr(GameObject target, float from, float to, float time, Action<float> apply)
     {
+        this.target = target;
         this.from = from;
         this.to = to;
         this.time = time;
@@ -56,28 +58,34 @@ public static class LeanTween
     public static LTDescr moveX(GameObject gameObject, float to, float time)
     {
         var t = gameObject.transform;
-        return Add(t.position.x, to, time, x => t.position = new Vector3(x, t.position.y, t.position.z));
+        return Add(gameObject, t.position.x, to, time, x => t.position = new Vector3(x, t.position.y, t.position.z));
     }
 
     public static LTDescr moveY(GameObject gameObject, float to, float time)
     {
         var t = gameObject.transform;
-        return Add(t.position.y, to, time, y => t.position = new Vector3(t.position.x, y, t.position.z));
+        return Add(gameObject, t.position.y, to, time, y => t.position = new Vector3(t.position.x, y, t.position.z));
     }
 
     public static LTDescr moveX(RectTransform rect, float to, float time)
     {
-        return Add(rect.anchoredPosition.x, to, time, x => rect.anchoredPosition = new Vector2(x, rect.anchoredPosition.y));
+        return Add(rect.gameObject, rect.anchoredPosition.x, to, time, x => rect.anchoredPosition = new Vector2(x, rect.anchoredPosition.y));
     }
 
     public static LTDescr moveY(RectTransform rect, float to, float time)
     {
-        return Add(rect.anchoredPosition.y, to, time, y => rect.anchoredPosition = new Vector2(rect.anchoredPosition.x, y));
+        return Add(rect.gameObject, rect.anchoredPosition.y, to, time, y => rect.anchoredPosition = new Vector2(rect.anchoredPosition.x, y));
     }
 
-    static LTDescr Add(float from, float to, float time, Action<float> apply)
+    // Drops the object's running tweens; their onComplete is not called.
+    public static void cancel(GameObject gameObject)
     {
-        var tween = new LTDescr(from, to, time, apply);
+        tweens.RemoveAll(tween => tween.target == gameObject);
+    }
+
+    static LTDescr Add(GameObject target, float from, float to, float time, Action<float> apply)
+    {
+        var tween = new LTDescr(target, from, to, time, apply);
         tweens.Add(tween);
         return tween;
     }

@@ -17,10 +17,11 @@ namespace UnityEngine
             return ((GameObject)original).Clone();
         }
 
-        // Takes effect at the end of the frame, as in the engine.
+        // Takes effect at the end of the frame, as in the engine. An asset such as a texture holds
+        // no engine memory here, so there is nothing to free.
         public static void Destroy(Object obj)
         {
-            Host.destroyed.Add((GameObject)obj);
+            if (obj is GameObject gameObject) Host.destroyed.Add(gameObject);
         }
     }
 

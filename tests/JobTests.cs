@@ -141,14 +141,17 @@ public class JobTests : IDisposable
     public void TheSoundToggleIsStoredAndRestored()
     {
         Start();
-        Type("Level1", "Settings", "Sound");
+        Type("Level1");
+        Assert.True(Settings.SoundBtn.isOn);
+        Assert.Equal(1, AudioManager.Instance.audioSource.volume);
+        Type("Settings", "Sound");
         Assert.Equal(0, PlayerPrefs.GetInt("audioNumber", 1));
         Assert.Equal(0, AudioManager.Instance.audioSource.volume);
         Type("Settings", "Next");
-        Assert.True(Settings.SoundBtn.isOn);
+        Assert.False(Settings.SoundBtn.isOn);
         Start();
         Type("Level1");
-        Assert.True(Settings.SoundBtn.isOn);
+        Assert.False(Settings.SoundBtn.isOn);
         Assert.Equal(0, AudioManager.Instance.audioSource.volume);
     }
 
@@ -210,5 +213,13 @@ public class JobTests : IDisposable
         Assert.Equal(ScreenType.playScreen1, Current.screen);
         Type("Back");
         Assert.Equal(ScreenType.LevelScreen, Current.screen);
+        // Back into a screen that is still sliding out.
+        Type("Level1");
+        GameDataManager.Instance.LevelScreenBtnClick();
+        game.Play(0.1f);
+        levelScreen.Instance.levelBtnClick(1);
+        game.Play(1);
+        Assert.True(Current.gameObject.activeSelf);
+        Assert.Equal(Screen.width * 0.5f, Current.transform.position.x);
     }
 }
