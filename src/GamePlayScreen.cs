@@ -26,8 +26,8 @@ public class GamePlayScreen : BaseScreen
 
     public GameObject MainObjPanel1;
 
-    int DataValueCount;
-    Sprite[] DataArrayname;
+    int thumbnailCount;
+    Sprite[] thumbnailSprites;
     void Awake()
     {
         Instance = this;
@@ -127,112 +127,112 @@ public class GamePlayScreen : BaseScreen
     /// An unknown name keeps the previous count and array, so the last tool's thumbnails are
     /// rebuilt.
     /// </summary>
-    void SetGameObjectData(string DataName)
+    void SetGameObjectData(string toolName)
     {
-        if (DataName.Equals("tshirt"))
+        if (toolName.Equals("tshirt"))
         {
-            DataValueCount = GameDataManager.Instance.tshirtPanel.Length;
-            DataArrayname = GameDataManager.Instance.tshirtPanel;
+            thumbnailCount = GameDataManager.Instance.tshirtPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.tshirtPanel;
         }
-        else if (DataName.Equals("shoes"))
+        else if (toolName.Equals("shoes"))
         {
-            DataValueCount = GameDataManager.Instance.ShoesPanel.Length;
-            DataArrayname = GameDataManager.Instance.ShoesPanel;
+            thumbnailCount = GameDataManager.Instance.ShoesPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.ShoesPanel;
         }
-        else if (DataName.Equals("pants"))
+        else if (toolName.Equals("pants"))
         {
-            DataValueCount = GameDataManager.Instance.PantsPanel.Length;
-            DataArrayname = GameDataManager.Instance.PantsPanel;
+            thumbnailCount = GameDataManager.Instance.PantsPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.PantsPanel;
         }
-        else if (DataName.Equals("face"))
+        else if (toolName.Equals("face"))
         {
-            DataValueCount = GameDataManager.Instance.FaceSkinPanel.Length;
-            DataArrayname = GameDataManager.Instance.FaceSkinPanel;
+            thumbnailCount = GameDataManager.Instance.FaceSkinPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.FaceSkinPanel;
         }
-        else if (DataName.Equals("gloves"))
+        else if (toolName.Equals("gloves"))
         {
-            DataValueCount = GameDataManager.Instance.GlovesPanel.Length;
-            DataArrayname = GameDataManager.Instance.GlovesPanel;
+            thumbnailCount = GameDataManager.Instance.GlovesPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.GlovesPanel;
         }
-        else if (DataName.Equals("helmet"))
+        else if (toolName.Equals("helmet"))
         {
-            DataValueCount = GameDataManager.Instance.helmetPanel.Length;
-            DataArrayname = GameDataManager.Instance.helmetPanel;
+            thumbnailCount = GameDataManager.Instance.helmetPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.helmetPanel;
         }
-        else if (DataName.Equals("pad"))
+        else if (toolName.Equals("pad"))
         {
-            DataValueCount = GameDataManager.Instance.padsPanel.Length;
-            DataArrayname = GameDataManager.Instance.padsPanel;
+            thumbnailCount = GameDataManager.Instance.padsPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.padsPanel;
         }
-        else if (DataName.Equals("background"))
+        else if (toolName.Equals("background"))
         {
-            DataValueCount = GameDataManager.Instance.BackgroundPanel.Length;
-            DataArrayname = GameDataManager.Instance.BackgroundPanel;
+            thumbnailCount = GameDataManager.Instance.BackgroundPanel.Length;
+            thumbnailSprites = GameDataManager.Instance.BackgroundPanel;
         }
         else
         {
 
         }
-        for (int i = 0; i < DataValueCount; i++)
+        for (int i = 0; i < thumbnailCount; i++)
         {
-            GameObject Data = (GameObject)Instantiate(MainObjPanel1);
-            Data.name = DataName + i;
+            GameObject thumbnail = (GameObject)Instantiate(MainObjPanel1);
+            thumbnail.name = toolName + i;
             // Copied into a local so that each listener captures its own index rather than the
             // loop variable.
-            int DataCount = i;
-            Data.GetComponent<Button>().onClick.AddListener(() => MyMethod(DataCount, DataName));
+            int itemIndex = i;
+            thumbnail.GetComponent<Button>().onClick.AddListener(() => DressFigure(itemIndex, toolName));
             // A Panel array longer than its Use array gives buttons whose clicks index out of
             // range.
-            Data.GetComponent<Image>().sprite = DataArrayname[i];
-            Data.transform.SetParent(SidePanelParent, false);
+            thumbnail.GetComponent<Image>().sprite = thumbnailSprites[i];
+            thumbnail.transform.SetParent(SidePanelParent, false);
         }
     }
-    //Each Value
-    void MyMethod(int AdId, string name)
+    //Thumbnail Click
+    void DressFigure(int itemIndex, string toolName)
     {
         // Index i of a Panel array picks index i of the matching Use array.
-        if (name.Equals("tshirt"))
+        if (toolName.Equals("tshirt"))
         {
-            TShirt.GetComponent<Image>().sprite = GameDataManager.Instance.tshirtUse[AdId];
+            TShirt.GetComponent<Image>().sprite = GameDataManager.Instance.tshirtUse[itemIndex];
         }
-        else if (name.Equals("shoes"))
+        else if (toolName.Equals("shoes"))
         {
-            Shoes.GetComponent<Image>().sprite = GameDataManager.Instance.shoesUse[AdId];
+            Shoes.GetComponent<Image>().sprite = GameDataManager.Instance.shoesUse[itemIndex];
         }
-        else if (name.Equals("pants"))
+        else if (toolName.Equals("pants"))
         {
-            Pant.GetComponent<Image>().sprite = GameDataManager.Instance.PantsUse[AdId];
+            Pant.GetComponent<Image>().sprite = GameDataManager.Instance.PantsUse[itemIndex];
         }
-        else if (name.Equals("face"))
+        else if (toolName.Equals("face"))
         {
-            Face.GetComponent<Image>().sprite = GameDataManager.Instance.FaceSkinUse[AdId];
+            Face.GetComponent<Image>().sprite = GameDataManager.Instance.FaceSkinUse[itemIndex];
             // One skin pick changes both face and hands, so the two Use arrays must match in
             // length.
-            HandsSkin.GetComponent<Image>().sprite = GameDataManager.Instance.HandSkinUse[AdId];
+            HandsSkin.GetComponent<Image>().sprite = GameDataManager.Instance.HandSkinUse[itemIndex];
         }
-        else if (name.Equals("gloves"))
+        else if (toolName.Equals("gloves"))
         {
-            Gloves.GetComponent<Image>().sprite = GameDataManager.Instance.GlovesUse[AdId];
+            Gloves.GetComponent<Image>().sprite = GameDataManager.Instance.GlovesUse[itemIndex];
         }
-        else if (name.Equals("helmet"))
+        else if (toolName.Equals("helmet"))
         {
-            Helmet.GetComponent<Image>().sprite = GameDataManager.Instance.helmetUse[AdId];
+            Helmet.GetComponent<Image>().sprite = GameDataManager.Instance.helmetUse[itemIndex];
         }
-        else if (name.Equals("pad"))
+        else if (toolName.Equals("pad"))
         {
-            Pad.GetComponent<Image>().sprite = GameDataManager.Instance.padsUse[AdId];
+            Pad.GetComponent<Image>().sprite = GameDataManager.Instance.padsUse[itemIndex];
         }
-        else if (name.Equals("background"))
+        else if (toolName.Equals("background"))
         {
-            gameObject.GetComponent<Image>().sprite = GameDataManager.Instance.BackgroundUse[AdId];
+            gameObject.GetComponent<Image>().sprite = GameDataManager.Instance.BackgroundUse[itemIndex];
         }
         // Range with int arguments excludes the upper bound, so any element can be picked. An
         // empty array throws.
-        int RandomAudio = UnityEngine.Random.Range(0, AudioManager.Instance.HappyFeel2.Length);
-        SmartAudioManager.Instance.Play(AudioManager.Instance.HappyFeel2[RandomAudio]);
-        if ((AdId % 2) == 0)
+        int randomIndex = UnityEngine.Random.Range(0, AudioManager.Instance.HappyFeel2.Length);
+        SmartAudioManager.Instance.Play(AudioManager.Instance.HappyFeel2[randomIndex]);
+        if ((itemIndex % 2) == 0)
         {
-            print("is Even =" + AdId);
+            print("is Even =" + itemIndex);
         }
     }
 
