@@ -8,7 +8,7 @@ public class SettingsBtn : MonoBehaviour
     public Button preiousBtn;
     public Button Share;
     public Toggle SoundBtn;
-    bool View = true;
+    bool isFolded = true;
 
     private void OnEnable()
     {
@@ -42,15 +42,15 @@ public class SettingsBtn : MonoBehaviour
         }
 
 
-        // View ends as true, so the buttons collapse and the next settings press expands them
+        // isFolded ends as true, so the buttons collapse and the next settings press expands them
         // again.
-        View = false;
+        isFolded = false;
         LeanTween.moveY(Next.GetComponent<RectTransform>(), -41.3001f, 0.5f);
         LeanTween.moveY(SoundBtn.GetComponent<RectTransform>(), -41.3001f, 0.5f);
         LeanTween.moveY(preiousBtn.GetComponent<RectTransform>(), -41.3001f, 0.5f);
 
         LeanTween.moveX(Share.GetComponent<RectTransform>(), -40f, 0.5f);
-        View = true;
+        isFolded = true;
     }
     public void PreviousClick()
     {
@@ -68,18 +68,18 @@ public class SettingsBtn : MonoBehaviour
         }
 
 
-        View = false;
+        isFolded = false;
         LeanTween.moveY(Next.GetComponent<RectTransform>(), -41.3001f, 0.5f);
         LeanTween.moveY(SoundBtn.GetComponent<RectTransform>(), -41.3001f, 0.5f);
         LeanTween.moveY(preiousBtn.GetComponent<RectTransform>(), -41.3001f, 0.5f);
 
         LeanTween.moveX(Share.GetComponent<RectTransform>(), -40f, 0.5f);
-        View = true;
+        isFolded = true;
     }
 
     public void SettingBtnClick()
     {
-        if (View)
+        if (isFolded)
         {
             // Spreads the buttons out. Collapsing back uses the -41.3001 and -40 positions.
             LeanTween.moveY(Next.GetComponent<RectTransform>(), -297.1f, 0.5f);
@@ -87,7 +87,7 @@ public class SettingsBtn : MonoBehaviour
             LeanTween.moveY(preiousBtn.GetComponent<RectTransform>(), -427.1f, 0.5f);
 
             LeanTween.moveX(Share.GetComponent<RectTransform>(), 92f, 0.5f);
-            View = false;
+            isFolded = false;
         }
         else
         {
@@ -96,11 +96,11 @@ public class SettingsBtn : MonoBehaviour
             LeanTween.moveY(preiousBtn.GetComponent<RectTransform>(), -41.3001f, 0.5f);
 
             LeanTween.moveX(Share.GetComponent<RectTransform>(), -40f, 0.5f);
-            View = true;
+            isFolded = true;
         }
     }
 
-    public void ToggleAudio(bool isOnsa)
+    public void ToggleAudio(bool isOn)
     {
 
         // Reads the toggle's own state rather than the passed argument.
