@@ -12,7 +12,7 @@ public class LoginScreen : BaseScreen
     private void OnEnable()
     {
         //when enable call this method
-        Invoke("levelScreeenView", 2f);
+        Invoke("levelScreenView", 2f);
         // Closes an exit dialog left open, for example when returning to the login screen.
         if (ScreenManager.Instance.ExitScreen.activeSelf)
         {
@@ -20,7 +20,7 @@ public class LoginScreen : BaseScreen
         }
     }
     //Level Screen View Enable
-    void levelScreeenView()
+    void levelScreenView()
     {
         ScreenManager.Instance.Switch(ScreenType.LevelScreen);
     }

@@ -89,7 +89,7 @@ public class ScreenManager : MonoBehaviour
         if (CurrentScreen.screen == screenType) return;
 
         //Lets store the last screen in a temp variable
-        ScreenType currentScreen = CurrentScreen.screen;
+        ScreenType previousScreen = CurrentScreen.screen;
         //Assign current screen values
         CurrentScreen.direction = direction;
         // The outgoing screen gets the same direction and axis, so both slide the same way.
@@ -113,7 +113,7 @@ public class ScreenManager : MonoBehaviour
                 //If we are moving forward then save the old screen as the lastscreen....so we know where to go back too
                 if (!isBack)
                 {
-                    CurrentScreen.lastScreen = currentScreen;
+                    CurrentScreen.lastScreen = previousScreen;
 
                 }
                 return;
