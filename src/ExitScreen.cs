@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 public class ExitScreen : MonoBehaviour
 {
-    public ExitScreen()
-    {
-    }
-
     private void Update()
     {
         // Escape is the Android back key; it only closes this dialog and never quits the app.
